@@ -1,10 +1,11 @@
+using System.Configuration;
 using System.Data.SqlClient;
 
 namespace SeoSystem
 {
     class DBHelper
     {
-        public static string connectionString = "server=203.0.113.15;database=SeoToolLink;uid=<db-user>;pwd=<db-password>;";
+        public static string connectionString = ConfigurationManager.ConnectionStrings["SeoToolLink"].ConnectionString;
 
         public static SqlConnection connection = new SqlConnection(connectionString);
     }

@@ -446,7 +446,7 @@ namespace SeoTools
             byte[] byt = System.Text.Encoding.UTF8.GetBytes(txt);
             for (int i = 0; i < byt.Length; i++)
             {
-                if (i < byt.Length - 3)
+                if (i <= byt.Length - 3)
                     if (byt[i] == 239 && byt[i + 1] == 191 && byt[i + 2] == 189)
                     {
                         return true;

@@ -1,0 +1,15 @@
+using System;
+
+namespace SeoSystem
+{
+    /// <summary>
+    /// 生成登录随机码
+    /// </summary>
+    class Radom
+    {
+        public string Generate()
+        {
+            return Guid.NewGuid().ToString("N");
+        }
+    }
+}
