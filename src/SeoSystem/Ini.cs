@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 
 namespace SeoSystem
 {
@@ -9,7 +9,7 @@ namespace SeoSystem
     /// </summary>
     class Ini
     {
-        private string path = Path.Combine(Application.StartupPath, "SeoSystem.ini");
+        private string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SeoSystem.ini");
 
         public string ReadValue(string section, string key)
         {
