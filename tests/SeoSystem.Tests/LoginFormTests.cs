@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -10,22 +9,10 @@ namespace SeoSystem.Tests
 {
     public class LoginFormTests
     {
-        static LoginForm NewLoginForm()
-        {
-            LoginForm form = null;
-            Assert.Empty(Ui.Messages(() => form = new LoginForm()));
-            return form;
-        }
-
-        static Form MainWindow()
-        {
-            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f is global::SeoSystem.SeoSystem);
-        }
-
         [Fact]
         public void StartShowsTheVersionInTheTitle()
         {
-            Assert.Equal("酷链宝登录  V1.0.0.0", NewLoginForm().Text);
+            Assert.Equal("酷链宝登录  V1.0.0.0", Ui.Start().Text);
         }
 
         [Fact]
@@ -50,12 +37,11 @@ namespace SeoSystem.Tests
         public void LeavingTheQQBoxChecksTheNumber()
         {
             Ui.AddUser("10001", "secret");
-            LoginForm form = NewLoginForm();
+            LoginForm form = Ui.Start();
             Label label = Ui.Field<Label>(form, "labelIsqq");
             foreach (var c in new[] { ("12ab", "请输入正确的QQ号！"), ("10002", "该QQ号尚未进行注册！"), ("10001", "") })
             {
-                Ui.Type(form, "txtUserName", c.Item1);
-                Ui.Click(form, "txtUserName_Leave");
+                Ui.Submit(form, "txtUserName_Leave", "txtUserName", c.Item1);
                 Assert.Equal(c.Item2, label.Text);
             }
         }
@@ -64,38 +50,30 @@ namespace SeoSystem.Tests
         public void LoginOpensTheMainWindowAndRecordsIt()
         {
             Ui.AddUser("10011", "secret");
-            LoginForm form = NewLoginForm();
-            Assert.Equal(new[] { "请输入QQ号" }, Ui.Click(form, "btnLogin_Click"));
-            Ui.Type(form, "txtUserName", "10011");
-            Ui.Click(form, "txtUserName_Leave");
-            Ui.Type(form, "txtPwd", "wrong");
-            Assert.Equal(new[] { "密码错误！" }, Ui.Click(form, "btnLogin_Click"));
+            LoginForm form = Ui.Start();
+            Assert.Equal(new[] { "请输入QQ号" }, Ui.Submit(form, "btnLogin_Click", "txtUserName", "", "txtPwd", ""));
+            Assert.Equal(new[] { "密码错误！" }, Ui.LogIn(form, "10011", "wrong"));
+            Assert.True(form.Visible);
 
-            Ui.Type(form, "txtPwd", "secret");
-            Assert.Empty(Ui.Click(form, "btnLogin_Click"));
-            Form main = MainWindow();
-            Assert.NotNull(main);
+            Assert.Empty(Ui.LogIn(form, "10011", "secret"));
             Assert.False(form.Visible);
+            Assert.True(Ui.MainWindow().Visible);
             Assert.Equal(UserHelper.Radom, Ui.Scalar("select Random from LoginUser where QQ=@p0", "10011"));
             Assert.Equal(1, Ui.Scalar("select Logincount from LoginUser where QQ=@p0", "10011"));
-            main.Dispose();
+            Ui.MainWindow().Dispose();
         }
 
         [Fact]
         public void RememberedPasswordFillsTheNextStart()
         {
             Ui.AddUser("10021", "secret");
-            LoginForm form = NewLoginForm();
-            Ui.Type(form, "txtUserName", "10021");
-            Ui.Click(form, "txtUserName_Leave");
-            Ui.Type(form, "txtPwd", "secret");
+            LoginForm form = Ui.Start();
             Ui.Field<CheckBox>(form, "checkBoxMepwd").Checked = true;
-            Ui.Click(form, "btnLogin_Click");
-            MainWindow().Dispose();
+            Ui.LogIn(form, "10021", "secret");
+            Ui.MainWindow().Dispose();
             Assert.DoesNotContain("secret", File.ReadAllText("SeoSystem.ini"));
 
-            LoginForm next = NewLoginForm();
-            Ui.Click(next, "LoginForm_Load");
+            LoginForm next = Ui.Start();
             Assert.Equal("10021", Ui.Field<TextBox>(next, "txtUserName").Text);
             Assert.Equal("secret", Ui.Field<TextBox>(next, "txtPwd").Text);
             Assert.True(Ui.Field<CheckBox>(next, "checkBoxMepwd").Checked);
@@ -105,12 +83,11 @@ namespace SeoSystem.Tests
         public void TryOpensTheMainWindowWithoutPartner()
         {
             UserHelper.Radom = "";
-            LoginForm form = NewLoginForm();
+            LoginForm form = Ui.Start();
             Assert.Empty(Ui.Click(form, "btnTry_Click"));
-            Form main = MainWindow();
-            Assert.False(Ui.Field<TextBox>(main, "txtPartner").Enabled);
             Assert.False(form.Visible);
-            main.Dispose();
+            Assert.False(Ui.Field<TextBox>(Ui.MainWindow(), "txtPartner").Enabled);
+            Ui.MainWindow().Dispose();
         }
     }
 }

@@ -50,6 +50,39 @@ namespace SeoSystem.Tests
             return Messages(() => form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty }));
         }
 
+        /// <summary>A start: the login window, shown with no message.</summary>
+        public static LoginForm Start()
+        {
+            LoginForm form = null;
+            Assert.Empty(Messages(() => { form = new LoginForm(); form.Show(); }));
+            return form;
+        }
+
+        /// <summary>Types the QQ number (leaving its box) and the password, then clicks 登录.</summary>
+        public static List<string> LogIn(LoginForm form, string qq, string passWord)
+        {
+            Type(form, "txtUserName", qq);
+            Click(form, "txtUserName_Leave");
+            Type(form, "txtPwd", passWord);
+            return Click(form, "btnLogin_Click");
+        }
+
+        /// <summary>The main window opened last, or null.</summary>
+        public static Form MainWindow()
+        {
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f is global::SeoSystem.SeoSystem);
+        }
+
+        /// <summary>Types each (box, text) pair, then calls the handler.</summary>
+        public static List<string> Submit(Form form, string handler, params string[] boxesAndTexts)
+        {
+            for (int i = 0; i < boxesAndTexts.Length; i += 2)
+            {
+                Type(form, boxesAndTexts[i], boxesAndTexts[i + 1]);
+            }
+            return Click(form, handler);
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, Any).GetValue(o);
