@@ -7,5 +7,7 @@ source scripts/stubs.sh
 dotnet build tests/SeoSystem.Tests
 work=$(mktemp -d)
 cp stubs/update/* "$work"
-start_stubs "$work/SeoToolLink.db" "$work" tests/SeoSystem.Tests/bin/Debug/net48
-xvfb-run -a dotnet test tests/SeoSystem.Tests --no-build
+bin=$PWD/tests/SeoSystem.Tests/bin/Debug/net48
+start_stubs "$work/SeoToolLink.db" "$work" "$bin"
+# xunit runs a shadow copy of the assemblies: the loader finds libwininet.so through this path
+LD_LIBRARY_PATH=$bin xvfb-run -a dotnet test tests/SeoSystem.Tests --no-build
