@@ -2,6 +2,7 @@ using Xunit;
 
 namespace SeoSystem.Tests
 {
+    [Collection("TestRun")]
     public class AccountFormTests
     {
         static bool LogsIn(string qq, string passWord)

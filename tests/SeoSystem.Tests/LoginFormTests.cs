@@ -7,6 +7,7 @@ using Xunit;
 
 namespace SeoSystem.Tests
 {
+    [Collection("TestRun")]
     public class LoginFormTests
     {
         [Fact]

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace SeoSystem.Tests
 {
+    [Collection("TestRun")]
     public class MainWindowTests
     {
         static string[][] Rows(Form main)

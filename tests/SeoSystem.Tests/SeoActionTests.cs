@@ -3,6 +3,7 @@ using Xunit;
 
 namespace SeoSystem.Tests
 {
+    [Collection("TestRun")]
     public class SeoActionTests
     {
         SeoAction action = new SeoAction();

@@ -7,22 +7,25 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SeoSystem.Tests
 {
+    /// <summary>The one collection of all tests; its fixture is made before any of them runs.</summary>
+    [CollectionDefinition("TestRun")]
+    public class TestRun : ICollectionFixture<TestRun>
+    {
+        public TestRun()
+        {
+            // Each LoginForm leaves its update.xml stream open; a real start makes one, the tests many.
+            ServicePointManager.DefaultConnectionLimit = 1000;
+        }
+    }
+
     /// <summary>
     /// Runs the forms' own handlers as a click would, closing and reading the message boxes they show.
     /// </summary>
     static class Ui
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static Ui()
-        {
-            // Each LoginForm leaves its update.xml stream open; a real start makes one, the tests many.
-            ServicePointManager.DefaultConnectionLimit = 1000;
-        }
 
         /// <summary>Runs action; each message box it shows is closed and its text returned.</summary>
         public static List<string> Messages(Action action)
