@@ -68,28 +68,15 @@ def result_set(cursor, rows):
 
 
 def read_value(buf, pos):
-    """One RPC parameter's TYPE_INFO and value; returns (value, next position)."""
+    """One RPC parameter's TYPE_INFO and value, INTN or NVARCHAR; returns (value, next position)."""
     kind = buf[pos]
     if kind == INTN:
         n = buf[pos + 2]
         return (int.from_bytes(buf[pos + 3:pos + 3 + n], 'little', signed=True) if n else None), pos + 3 + n
-    if kind not in (NVARCHAR, 0xEF, 0xA7, 0xAF):
+    if kind != NVARCHAR:
         raise ValueError('parameter type 0x%02X is not served' % kind)
-    text = 'utf-16-le' if kind in (NVARCHAR, 0xEF) else 'cp1252'
-    maxlen, = struct.unpack_from('<H', buf, pos + 1)
-    pos += 8
-    if maxlen != 0xFFFF:
-        n, = struct.unpack_from('<H', buf, pos)
-        return (None if n == 0xFFFF else buf[pos + 2:pos + 2 + n].decode(text)), pos + 2 + n
-    total, = struct.unpack_from('<Q', buf, pos)
-    pos, data = pos + 8, b''
-    if total == 0xFFFFFFFFFFFFFFFF:
-        return None, pos
-    while True:
-        n, = struct.unpack_from('<I', buf, pos)
-        data, pos = data + buf[pos + 4:pos + 4 + n], pos + 4 + n
-        if n == 0:
-            return data.decode(text), pos
+    n, = struct.unpack_from('<H', buf, pos + 8)
+    return (None if n == 0xFFFF else buf[pos + 10:pos + 10 + n].decode('utf-16-le')), pos + 10 + n
 
 
 class Handler(socketserver.BaseRequestHandler):
@@ -137,8 +124,6 @@ class Handler(socketserver.BaseRequestHandler):
                 self.send(self.run(db, data[skip:].decode('utf-16-le'), {}))
             elif kind == 0x03:
                 self.send(self.rpc(db, data))
-            elif kind == 0x06:
-                self.send(done(status=0x20))
             else:
                 self.send(error('message type 0x%02X is not served' % kind) + done(status=2))
         db.close()
