@@ -34,7 +34,7 @@ namespace SeoTools
         /// <returns></returns>
         public string Addhttp(string website)
         {
-            if (website.IndexOf("http://") < 0)
+            if (website.IndexOf("http://") < 0 && website.IndexOf("https://") < 0)
             {
                 website = "http://" + website;
             }
@@ -111,6 +111,7 @@ namespace SeoTools
                 StrKeys = mat2.ToString();
             }
             keywordArray.Clear();
+            keywordstring = "";
             if (StrKeys != "")
             {
                 Regex regExpr3 = new Regex("(?<=padding-left:10px;\">).*(?=</td>)");
@@ -276,7 +277,7 @@ namespace SeoTools
             int nABC = 0;
             string strCNKey = "";
             // rn=100 asks for up to 100 results, so a rank can be found only within that page.
-            strHtml = GetHTMLContent("http://www.baidu.com/s?wd=" + word + "&rn=100", "utf-8");
+            strHtml = GetHTMLContent("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(word) + "&rn=100", "utf-8");
 
             // Matches the displayed URL text in several result-link markups. Each match counts as
             // one result position.
@@ -563,16 +564,17 @@ namespace SeoTools
                 httpReq.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");
                 // Five-second timeout; a timeout or any other failure returns "".
                 httpReq.Timeout = 5 * 1000;
-                HttpWebResponse MyHttpWebResponse = (HttpWebResponse)httpReq.GetResponse();
-
-                Stream getRes = MyHttpWebResponse.GetResponseStream();
-                // The response is always read as UTF-8, whatever charset the server declares.
-                StreamReader lsSR = new StreamReader(getRes, Encoding.GetEncoding("utf-8"));
-                string strHTML = lsSR.ReadToEnd();
-                lsSR.Close();
-                getRes.Close();
-                MyHttpWebResponse.Close();
-                return strHTML;
+                using (HttpWebResponse MyHttpWebResponse = (HttpWebResponse)httpReq.GetResponse())
+                {
+                    Stream getRes = MyHttpWebResponse.GetResponseStream();
+                    // The response is always read as UTF-8, whatever charset the server declares.
+                    StreamReader lsSR = new StreamReader(getRes, Encoding.GetEncoding("utf-8"));
+                    string strHTML = lsSR.ReadToEnd();
+                    lsSR.Close();
+                    getRes.Close();
+                    MyHttpWebResponse.Close();
+                    return strHTML;
+                }
             }
             catch
             {

@@ -18,6 +18,8 @@ namespace SeoSystem.Tests
 
             Assert.Equal(new string[] { null, null }, action.GetBrKey("www.nohost.example"));
             Assert.Equal("", action.GetBr("www.nohost.example"));
+            Assert.Equal("", action.GetBrKeyword("www.nohost.example"));
+            Assert.Equal("", action.keywordstring);
             Assert.Equal("/", action.KeywordString("www.nohost.example"));
             Assert.Empty(action.Keywords("www.nohost.example"));
         }
