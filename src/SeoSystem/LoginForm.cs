@@ -71,6 +71,10 @@ namespace SeoSystem
                         frm1.Show();
                         this.Visible = false;
                     }
+                    else
+                    {
+                        MessageBox.Show(message, "登录提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
 
                 }
                 else
@@ -119,7 +123,7 @@ namespace SeoSystem
                     message = "密码错误！";
                     isSuccess = false;
                 }
-                else { isSuccess = true; }
+                else { isSuccess = true; Isqq = true; }
             }
             catch (Exception e)
             {
@@ -141,7 +145,7 @@ namespace SeoSystem
             {
                 c += 1;
             }
-            else return false;
+            else { message = "登录失败！"; return false; }
 
             bool flag = true;
             SqlParameter parameter = null;
@@ -198,7 +202,7 @@ namespace SeoSystem
 
         private void txtUserName_MouseDown(object sender, MouseEventArgs e)
         {
-            this.txtUserName.Text = UserHelper.QQ;
+            if (UserHelper.QQ != "") this.txtUserName.Text = UserHelper.QQ;
         }
 
         private void txtFoundpwd_Click(object sender, EventArgs e)
@@ -232,6 +236,8 @@ namespace SeoSystem
                 Stream st = wc.OpenRead(updateUrl);
                 XmlDocument doc = new XmlDocument();
                 doc.Load(st);
+                st.Close();
+                wc.Dispose();
                 XmlNode node = doc.SelectSingleNode("Update");
                 foreach (XmlNode n in node)
                 {
@@ -245,7 +251,7 @@ namespace SeoSystem
                 string a = newVerson;
                 string aa = fileVersionInfoTest();
               
-                int aaa = aa.CompareTo(a);
+                int aaa = new Version(aa).CompareTo(new Version(a));
                 if (aaa >= 0)
                     isUpdate = false;
                 else
@@ -268,15 +274,16 @@ namespace SeoSystem
                 {
                     try
                     {
-                        WebClient wc = new WebClient();
-
-                        string autoupdateload = "AutoUpdate.exe";
-                        wc.DownloadFile(autoupdate, autoupdateload);
-                        wc.Dispose();
+                        using (WebClient wc = new WebClient())
+                        {
+                            string autoupdateload = Application.StartupPath + "/AutoUpdate.exe";
+                            wc.DownloadFile(autoupdate, autoupdateload);
+                        }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        throw new Exception("网络连接失败，请重试！");
+                        MessageBox.Show("网络连接失败，请重试！\n" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
                 Process.Start(Application.StartupPath + "/AutoUpdate.exe", download);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -32,6 +33,17 @@ namespace SeoSystem.Tests
             }
             Assert.True(File.Exists("AutoUpdate.exe"));
             Assert.True(File.Exists("SeoSystem.zip"), "the updater downloads the DownLoad address");
+
+            File.WriteAllText(xml, plain.Replace("1.0.0.0", "1.0.0.1").Replace("AutoUpdate.exe<", "Missing.exe<"));
+            try
+            {
+                // A failed download of the updater is reported; the login window still starts.
+                Assert.StartsWith("网络连接失败，请重试！", Assert.Single(Ui.Messages(() => new LoginForm().Dispose())));
+            }
+            finally
+            {
+                File.WriteAllText(xml, plain);
+            }
         }
 
         [Fact]
@@ -74,10 +86,18 @@ namespace SeoSystem.Tests
             Ui.MainWindow().Dispose();
             Assert.DoesNotContain("secret", File.ReadAllText("SeoSystem.ini"));
 
+            UserHelper.QQ = "";
             LoginForm next = Ui.Start();
-            Assert.Equal("10021", Ui.Field<TextBox>(next, "txtUserName").Text);
+            TextBox qq = Ui.Field<TextBox>(next, "txtUserName");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(qq, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Assert.Equal("10021", qq.Text);
             Assert.Equal("secret", Ui.Field<TextBox>(next, "txtPwd").Text);
             Assert.True(Ui.Field<CheckBox>(next, "checkBoxMepwd").Checked);
+
+            // Logs in from the filled fields without leaving the QQ box.
+            Assert.Empty(Ui.Click(next, "btnLogin_Click"));
+            Assert.False(next.Visible);
+            Ui.MainWindow().Dispose();
         }
 
         [Fact]

@@ -2,22 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace SeoSystem.Tests
 {
-    /// <summary>The one collection of all tests; its fixture is made before any of them runs.</summary>
+    /// <summary>The one collection of all tests: they run one at a time.</summary>
     [CollectionDefinition("TestRun")]
-    public class TestRun : ICollectionFixture<TestRun>
+    public class TestRun
     {
-        public TestRun()
-        {
-            // Each LoginForm leaves its update.xml stream open; a real start makes one, the tests many.
-            ServicePointManager.DefaultConnectionLimit = 1000;
-        }
     }
 
     /// <summary>
