@@ -22,8 +22,8 @@ namespace SeoSystem
             this.txtUserName = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.txtAlter = new System.Windows.Forms.Button();
-            this.txtFoundpwd = new System.Windows.Forms.Button();
+            this.btnAlter = new System.Windows.Forms.Button();
+            this.btnFoundPwd = new System.Windows.Forms.Button();
             this.labelIsqq = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
@@ -88,27 +88,27 @@ namespace SeoSystem
             this.label1.TabIndex = 6;
             this.label1.Text = "Q Q 号：";
             // 
-            // txtAlter
+            // btnAlter
             // 
-            this.txtAlter.Location = new System.Drawing.Point(395, 6);
-            this.txtAlter.Name = "txtAlter";
-            this.txtAlter.Size = new System.Drawing.Size(75, 23);
-            this.txtAlter.TabIndex = 12;
-            this.txtAlter.Text = "修改密码";
-            this.txtAlter.UseVisualStyleBackColor = true;
-            this.txtAlter.Visible = false;
-            this.txtAlter.Click += new System.EventHandler(this.txtAlter_Click);
+            this.btnAlter.Location = new System.Drawing.Point(395, 6);
+            this.btnAlter.Name = "btnAlter";
+            this.btnAlter.Size = new System.Drawing.Size(75, 23);
+            this.btnAlter.TabIndex = 12;
+            this.btnAlter.Text = "修改密码";
+            this.btnAlter.UseVisualStyleBackColor = true;
+            this.btnAlter.Visible = false;
+            this.btnAlter.Click += new System.EventHandler(this.btnAlter_Click);
             // 
-            // txtFoundpwd
+            // btnFoundPwd
             // 
-            this.txtFoundpwd.Location = new System.Drawing.Point(477, 6);
-            this.txtFoundpwd.Name = "txtFoundpwd";
-            this.txtFoundpwd.Size = new System.Drawing.Size(75, 23);
-            this.txtFoundpwd.TabIndex = 13;
-            this.txtFoundpwd.Text = "找回密码";
-            this.txtFoundpwd.UseVisualStyleBackColor = true;
-            this.txtFoundpwd.Visible = false;
-            this.txtFoundpwd.Click += new System.EventHandler(this.txtFoundpwd_Click);
+            this.btnFoundPwd.Location = new System.Drawing.Point(477, 6);
+            this.btnFoundPwd.Name = "btnFoundPwd";
+            this.btnFoundPwd.Size = new System.Drawing.Size(75, 23);
+            this.btnFoundPwd.TabIndex = 13;
+            this.btnFoundPwd.Text = "找回密码";
+            this.btnFoundPwd.UseVisualStyleBackColor = true;
+            this.btnFoundPwd.Visible = false;
+            this.btnFoundPwd.Click += new System.EventHandler(this.btnFoundPwd_Click);
             // 
             // labelIsqq
             // 
@@ -172,8 +172,8 @@ namespace SeoSystem
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.labelIsqq);
-            this.Controls.Add(this.txtFoundpwd);
-            this.Controls.Add(this.txtAlter);
+            this.Controls.Add(this.btnFoundPwd);
+            this.Controls.Add(this.btnAlter);
             this.Controls.Add(this.btnRegister);
             this.Controls.Add(this.btnLogin);
             this.Controls.Add(this.txtPwd);
@@ -198,8 +198,8 @@ namespace SeoSystem
         private System.Windows.Forms.TextBox txtUserName;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button txtAlter;
-        private System.Windows.Forms.Button txtFoundpwd;
+        private System.Windows.Forms.Button btnAlter;
+        private System.Windows.Forms.Button btnFoundPwd;
         private System.Windows.Forms.Label labelIsqq;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;

@@ -205,13 +205,13 @@ namespace SeoSystem
             if (UserHelper.QQ != "") this.txtUserName.Text = UserHelper.QQ;
         }
 
-        private void txtFoundpwd_Click(object sender, EventArgs e)
+        private void btnFoundPwd_Click(object sender, EventArgs e)
         {
             FoundPwd a = new FoundPwd();
             a.ShowDialog();
         }
 
-        private void txtAlter_Click(object sender, EventArgs e)
+        private void btnAlter_Click(object sender, EventArgs e)
         {
             AlterPwd a = new AlterPwd();
             a.ShowDialog();
