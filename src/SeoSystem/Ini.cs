@@ -23,7 +23,7 @@ namespace SeoSystem
             return "";
         }
 
-        public void Writue(string section, string key, string value)
+        public void WriteValue(string section, string key, string value)
         {
             List<string> lines = new List<string>(File.Exists(path) ? File.ReadAllLines(path) : new string[0]);
             int i = lines.IndexOf("[" + section + "]");

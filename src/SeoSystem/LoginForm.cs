@@ -18,7 +18,7 @@ namespace SeoSystem
 
         Ini ini = new Ini();
      
-        string newVerson = "";//最新版本信息描述
+        string newVersion = "";//最新版本信息描述
         string download = "";
 
         string autoupdate = "";//自动更新程序下载地址
@@ -32,13 +32,12 @@ namespace SeoSystem
                 this.ResumeLayout();
                 this.UpdateStyles();
             this.Text += "  V";
-            this.Text +=this.fileVersionInfoTest();
+            this.Text +=this.GetFileVersion();
             this.Updater();
         }
 
         private void btnLogin_Click(object sender, EventArgs e)
         {
-            bool isSuccess = false;
             string message = "";
 
             if (this.ValidateInput())
@@ -47,26 +46,25 @@ namespace SeoSystem
                 {
                     if (checkBoxMepwd.Checked)
                     {
-                        string ciphertext1 = MyEncrypt.EncryptDES(txtUserName.Text.Trim());
-                        string ciphertext2 = MyEncrypt.EncryptDES(txtPwd.Text.Trim());
-                        string edcvgy = MyEncrypt.EncryptDES("1");
+                        string cipherQQ = MyEncrypt.EncryptDES(txtUserName.Text.Trim());
+                        string cipherPwd = MyEncrypt.EncryptDES(txtPwd.Text.Trim());
+                        string remember = MyEncrypt.EncryptDES("1");
 
-                        ini.Writue("Setting", "qsxcft", ciphertext1);
-                        ini.Writue("Setting", "wdcvgy", ciphertext2);
-                        ini.Writue("Setting", "edcvgy", edcvgy);
+                        ini.WriteValue("Setting", "qsxcft", cipherQQ);
+                        ini.WriteValue("Setting", "wdcvgy", cipherPwd);
+                        ini.WriteValue("Setting", "edcvgy", remember);
                     }
                     else
                     {
-                        ini.Writue("Setting", "edcvgy", "0");
+                        ini.WriteValue("Setting", "edcvgy", "0");
                     }
 
-                    Radom test = new Radom();
-                    string radomtestvalue = test.Generate();
+                    string randomCode = new RandomCode().Generate();
 
                     UserHelper.QQ = txtUserName.Text;
-                    if (InsertRondom(radomtestvalue, txtUserName.Text, ref message))
+                    if (InsertRandom(randomCode, txtUserName.Text, ref message))
                     {
-                        UserHelper.Radom = radomtestvalue;
+                        UserHelper.Random = randomCode;
                         SeoSystem frm1 = new SeoSystem();
                         frm1.Show();
                         this.Visible = false;
@@ -108,12 +106,11 @@ namespace SeoSystem
         private bool ValidateUser(string QQ, string passWord, ref string message)
         {
             bool isSuccess = true;
-            SqlParameter parameter = null;
 
             string sqlText = "select count(*) from LoginUser where QQ=@QQ and PassWord=@PassWord";
             SqlCommand cmd = new SqlCommand(sqlText, DBHelper.connection);
-            parameter = cmd.Parameters.Add(new SqlParameter("@QQ", QQ));
-            parameter = cmd.Parameters.Add(new SqlParameter("@PassWord", passWord));
+            cmd.Parameters.Add(new SqlParameter("@QQ", QQ));
+            cmd.Parameters.Add(new SqlParameter("@PassWord", passWord));
             try
             {
                 DBHelper.connection.Open();
@@ -138,7 +135,7 @@ namespace SeoSystem
             return isSuccess;
         }
 
-        private bool InsertRondom(string random, string QQ, ref string message)
+        private bool InsertRandom(string random, string QQ, ref string message)
         {
             int c = this.GetLoginCount();
             if (c >= 0)
@@ -148,13 +145,12 @@ namespace SeoSystem
             else { message = "登录失败！"; return false; }
 
             bool flag = true;
-            SqlParameter parameter = null;
             string sqlText = "update LoginUser set Random=@random,Logintime=@logintime,Logincount=@logincount where QQ=@QQ";
             SqlCommand cmd = new SqlCommand(sqlText, DBHelper.connection);
-            parameter = cmd.Parameters.Add(new SqlParameter("@random", random));
-            parameter = cmd.Parameters.Add(new SqlParameter("@QQ", QQ));
-            parameter = cmd.Parameters.Add(new SqlParameter("@logintime", DateTime.Now.ToString()));
-            parameter = cmd.Parameters.Add(new SqlParameter("@logincount", c.ToString()));
+            cmd.Parameters.Add(new SqlParameter("@random", random));
+            cmd.Parameters.Add(new SqlParameter("@QQ", QQ));
+            cmd.Parameters.Add(new SqlParameter("@logintime", DateTime.Now.ToString()));
+            cmd.Parameters.Add(new SqlParameter("@logincount", c.ToString()));
             try
             {
                 DBHelper.connection.Open();
@@ -179,7 +175,7 @@ namespace SeoSystem
             try
             {
                 SqlCommand cmd = new SqlCommand("select LoginCount from LoginUser where QQ=@QQ", DBHelper.connection);
-                SqlParameter parameter1 = cmd.Parameters.Add(new SqlParameter("@QQ", UserHelper.QQ));
+                cmd.Parameters.Add(new SqlParameter("@QQ", UserHelper.QQ));
                 DBHelper.connection.Open();
                 c = Convert.ToInt32(cmd.ExecuteScalar());
             }
@@ -217,7 +213,7 @@ namespace SeoSystem
             a.ShowDialog();
         }
 
-        private string fileVersionInfoTest()
+        private string GetFileVersion()
         {
             Assembly asm = Assembly.GetExecutingAssembly();
             FileVersionInfo info = FileVersionInfo.GetVersionInfo(
@@ -243,16 +239,12 @@ namespace SeoSystem
                 {
                     foreach (XmlNode n2 in n)
                     {
-                        if (n2.Name == "Verson") newVerson = n2.InnerText;
+                        if (n2.Name == "Verson") newVersion = n2.InnerText;
                         else if (n2.Name == "DownLoad") download = n2.InnerText;
                         else autoupdate = n2.InnerText;
                     }
                 }
-                string a = newVerson;
-                string aa = fileVersionInfoTest();
-              
-                int aaa = new Version(aa).CompareTo(new Version(a));
-                if (aaa >= 0)
+                if (new Version(GetFileVersion()).CompareTo(new Version(newVersion)) >= 0)
                     isUpdate = false;
                 else
                     isUpdate = true;
@@ -299,7 +291,7 @@ namespace SeoSystem
                     SqlCommand cmd = new SqlCommand();
                     cmd.Connection = DBHelper.connection;
                     cmd.CommandText = "select count(*) from LoginUser where qq=@qq";
-                    SqlParameter parameter = cmd.Parameters.Add(new SqlParameter("@qq", this.txtUserName.Text));
+                    cmd.Parameters.Add(new SqlParameter("@qq", this.txtUserName.Text));
                     try
                     {
                         DBHelper.connection.Open();
@@ -327,16 +319,16 @@ namespace SeoSystem
         private void LoginForm_Load(object sender, EventArgs e)
         {
 
-            string ciphertext1 = this.ini.ReadValue("Setting", "qsxcft");
-            string ciphertext2 = this.ini.ReadValue("Setting", "wdcvgy");
-            string edcvgy = this.ini.ReadValue("Setting", "edcvgy");
-            if (ciphertext1 != "" && ciphertext2 != "" && edcvgy != "")
+            string cipherQQ = this.ini.ReadValue("Setting", "qsxcft");
+            string cipherPwd = this.ini.ReadValue("Setting", "wdcvgy");
+            string remember = this.ini.ReadValue("Setting", "edcvgy");
+            if (cipherQQ != "" && cipherPwd != "" && remember != "")
             {
-                if (MyEncrypt.DecryptDES(edcvgy) == "1")
+                if (MyEncrypt.DecryptDES(remember) == "1")
                 {
                     checkBoxMepwd.Checked = true;
-                    this.txtUserName.Text = MyEncrypt.DecryptDES(ciphertext1);
-                    this.txtPwd.Text = MyEncrypt.DecryptDES(ciphertext2);
+                    this.txtUserName.Text = MyEncrypt.DecryptDES(cipherQQ);
+                    this.txtPwd.Text = MyEncrypt.DecryptDES(cipherPwd);
                 }
             }
 

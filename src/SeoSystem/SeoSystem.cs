@@ -12,7 +12,7 @@ namespace SeoSystem
         {
             InitializeComponent();
             // 试用（未登录）只能查询自己的网站
-            this.txtPartner.Enabled = UserHelper.Radom != "";
+            this.txtPartner.Enabled = UserHelper.Random != "";
         }
 
         private void btnQuery_Click(object sender, EventArgs e)

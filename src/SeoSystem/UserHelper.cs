@@ -6,6 +6,6 @@ namespace SeoSystem
     class UserHelper
     {
         public static string QQ = "";
-        public static string Radom = "";
+        public static string Random = "";
     }
 }

@@ -71,7 +71,7 @@ namespace SeoSystem.Tests
             Assert.Empty(Ui.LogIn(form, "10011", "secret"));
             Assert.False(form.Visible);
             Assert.True(Ui.MainWindow().Visible);
-            Assert.Equal(UserHelper.Radom, Ui.Scalar("select Random from LoginUser where QQ=@p0", "10011"));
+            Assert.Equal(UserHelper.Random, Ui.Scalar("select Random from LoginUser where QQ=@p0", "10011"));
             Assert.Equal(1, Ui.Scalar("select Logincount from LoginUser where QQ=@p0", "10011"));
             Ui.MainWindow().Dispose();
         }
@@ -103,7 +103,7 @@ namespace SeoSystem.Tests
         [Fact]
         public void TryOpensTheMainWindowWithoutPartner()
         {
-            UserHelper.Radom = "";
+            UserHelper.Random = "";
             LoginForm form = Ui.Start();
             Assert.Empty(Ui.Click(form, "btnTry_Click"));
             Assert.False(form.Visible);

@@ -17,7 +17,7 @@ namespace SeoSystem.Tests
         [Fact]
         public void QueryFillsRowsForTheSiteAndThePartner()
         {
-            UserHelper.Radom = "logged in";
+            UserHelper.Random = "logged in";
             using (Form main = new global::SeoSystem.SeoSystem())
             {
                 Assert.Equal(new[] { "请输入网址" }, Ui.Submit(main, "btnQuery_Click", "txtSite", " ", "txtPartner", "www.seotool.com"));
@@ -33,7 +33,7 @@ namespace SeoSystem.Tests
         [Fact]
         public void TrialQueriesOnlyTheOwnSiteAndNeedsTheConnection()
         {
-            UserHelper.Radom = "";
+            UserHelper.Random = "";
             using (Form main = new global::SeoSystem.SeoSystem())
             {
                 Assert.Empty(Ui.Submit(main, "btnQuery_Click", "txtSite", "www.linkbao.net", "txtPartner", "www.kulian.com"));

@@ -5,7 +5,7 @@ namespace SeoSystem
     /// <summary>
     /// 生成登录随机码
     /// </summary>
-    class Radom
+    class RandomCode
     {
         public string Generate()
         {
