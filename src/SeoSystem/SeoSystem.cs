@@ -17,8 +17,8 @@ namespace SeoSystem
 
         private void btnQuery_Click(object sender, EventArgs e)
         {
-            string site = action.Movehttp(txtSite.Text.Trim()).TrimEnd('/');
-            string partner = txtPartner.Enabled ? action.Movehttp(txtPartner.Text.Trim()).TrimEnd('/') : "";
+            string site = action.RemoveHttp(txtSite.Text.Trim()).TrimEnd('/');
+            string partner = txtPartner.Enabled ? action.RemoveHttp(txtPartner.Text.Trim()).TrimEnd('/') : "";
             if (site == "")
             {
                 MessageBox.Show("请输入网址", "查询提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -48,7 +48,7 @@ namespace SeoSystem
             {
                 if (word != "") ranks += word + ":" + SeoAction.KeyNumber(word, site) + " ";
             }
-            return new ListViewItem(new string[] { site, brKey[0], brKey[1], action.Shoulu(site), action.Photo(site),
+            return new ListViewItem(new string[] { site, brKey[0], brKey[1], action.Shoulu(site), action.IndexedDate(site),
                 action.Sites(site), action.LinkNum(site), SeoAction.SiteWeb(site), ranks.Trim(), action.GetJcKey(site, other) });
         }
 

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Net;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using System.Web;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -45,7 +44,7 @@ namespace SeoTools
         /// </summary>
         /// <param name="website"></param>
         /// <returns></returns>
-        public string Movehttp(string website)
+        public string RemoveHttp(string website)
         {
             string newdomein = "";
             if (website.StartsWith("http://"))
@@ -68,7 +67,7 @@ namespace SeoTools
         {
             string[] StrKs = new string[2];//存储权重和关键词字符
             string strHtmlCde = "";
-            strHtmlCde = GetHttpWebRequest("http://seo.chinaz.com/?host=" + Movehttp(url));
+            strHtmlCde = GetHttpWebRequest("http://seo.chinaz.com/?host=" + RemoveHttp(url));
             // Captures the single digit that follows the image path. The foreach keeps the last
             // match, so with several matches only the final digit survives. With none, StrKs[0]
             // stays null, which also passes the != "" check below.
@@ -103,7 +102,7 @@ namespace SeoTools
         public string GetBrKeyword(string url)
         {
             string strHtmlCde = "", StrKeys = "";
-            strHtmlCde = GetHttpWebRequest("http://seo.chinaz.com/?host=" + Movehttp(url));
+            strHtmlCde = GetHttpWebRequest("http://seo.chinaz.com/?host=" + RemoveHttp(url));
             Regex regExpr1 = new Regex(@"(?<=/template/default/images/baiduapp/)\d{1}");
             MatchCollection matCols1 = regExpr1.Matches(strHtmlCde);
             foreach (Match mat2 in matCols1)
@@ -134,7 +133,7 @@ namespace SeoTools
         public string GetBr(string url)
         {
             string strHtml = "", StrKeys = "";
-            strHtml = GetHttpWebRequest("http://seo.chinaz.com/?host=" + Movehttp(url));
+            strHtml = GetHttpWebRequest("http://seo.chinaz.com/?host=" + RemoveHttp(url));
             Regex regExpr1 = new Regex(@"(?<=/template/default/images/baiduapp/)\d{1}");
             MatchCollection matCols1 = regExpr1.Matches(strHtml);
             foreach (Match mat2 in matCols1)
@@ -149,11 +148,11 @@ namespace SeoTools
         /// </summary>
         /// <param name="url">站点域名</param>
         /// <returns>站点收录日期</returns>
-        public string Photo(string url)
+        public string IndexedDate(string url)
         {
             string StrHTML = "";
             ArrayList riqilist = new ArrayList();
-            StrHTML = GetHTMLContent("http://www.baidu.com/s?wd=http%3A%2F%2F" + Movehttp(url), "utf-8");
+            StrHTML = GetHTMLContent("http://www.baidu.com/s?wd=http%3A%2F%2F" + RemoveHttp(url), "utf-8");
             // Either the not-found phrase or the first date-shaped text. Only the first match
             // decides, so a not-found notice before any date gives "无".
             Regex regExpr1 = new Regex(@"没有找到该URL|[12][09][019][0-9]-[0-9]?[0-9]-[0-9]?[0-9]");
@@ -182,7 +181,7 @@ namespace SeoTools
         {
             string strHtml = "";
             string strShoulu = "";
-            strHtml = GetHTMLContent("http://www.baidu.com/s?wd=site%3A" + Movehttp(url), "utf-8");
+            strHtml = GetHTMLContent("http://www.baidu.com/s?wd=site%3A" + RemoveHttp(url), "utf-8");
             // Takes the digits and commas after the result-count label. The last match wins, and a
             // page with neither pattern returns "".
             Regex regExpr1 = new Regex(@"检查输入是否正确|(?<=找到相关结果数)(\d+,?)*");
@@ -208,8 +207,8 @@ namespace SeoTools
         {
             string strHtml = "";
             ArrayList list1 = new ArrayList();
-            string keydutychina = "";
-            strHtml = GetHttpWebRequest("http://seo.chinaz.com/?host=" + Movehttp(website));
+            string keywordText = "";
+            strHtml = GetHttpWebRequest("http://seo.chinaz.com/?host=" + RemoveHttp(website));
             Regex regExpr1 = new Regex("(?<=padding-left:10px;\">).*(?=</td>)");
             MatchCollection matCols1 = regExpr1.Matches(strHtml);
            
@@ -219,15 +218,15 @@ namespace SeoTools
                 // into an empty list.
                 for (int i = 0; i < 2; i++)
                 {
-                    keydutychina = matCols1[i].ToString();
+                    keywordText = matCols1[i].ToString();
                 }
             }
             catch (Exception) { return new ArrayList(); }
-            keydutychina = keydutychina.Replace("\"", "");
-            keydutychina = keydutychina.Replace("'", "");
+            keywordText = keywordText.Replace("\"", "");
+            keywordText = keywordText.Replace("'", "");
             // Splits on ASCII and full-width separators. Adjacent separators give empty entries,
             // and these are added to the list too.
-            string[] split = keydutychina.Split(new Char[] { ',', '|', '、', '_', '，', ' ' });
+            string[] split = keywordText.Split(new Char[] { ',', '|', '、', '_', '，', ' ' });
             for (int i = 0; i < split.Length; i++)
             {
                 list1.Add(split[i]);
@@ -246,21 +245,21 @@ namespace SeoTools
         public string KeywordString(string url)
         {
             string strHTml = "";
-            string keyotto = "";
-            strHTml = GetHttpWebRequest("http://seo.chinaz.com/?host=" + Movehttp(url));
+            string keyword = "";
+            strHTml = GetHttpWebRequest("http://seo.chinaz.com/?host=" + RemoveHttp(url));
             Regex regExpr1 = new Regex("(?<=padding-left:10px;\">).*(?=</td>)");
             MatchCollection matCols1 = regExpr1.Matches(strHTml);
            
              try
             {
-                // The loop leaves the second matched cell in keyotto. With fewer than two cells
+                // The loop leaves the second matched cell in keyword. With fewer than two cells
                 // the indexer throws and "/" is returned.
                 for (int i = 0; i < 2; i++)
                 {
-                    keyotto = matCols1[i].ToString();
+                    keyword = matCols1[i].ToString();
                 
                 }
-                 return keyotto;
+                 return keyword;
             }
              catch (Exception) { return "/"; }
         }
@@ -340,7 +339,7 @@ namespace SeoTools
             // A result matches only when its displayed text equals url followed by "/", so url
             // should be passed without a trailing slash.
             string juheurl = url + "/";
-            strHtml = GetHTMLContent("http://www.baidu.com/s?wd=site%3A" + Movehttp(url), "utf-8");
+            strHtml = GetHTMLContent("http://www.baidu.com/s?wd=site%3A" + RemoveHttp(url), "utf-8");
             Regex regExpr1 = new Regex(@"(?<=class=""g"">).*?(?=&nbsp)");
             MatchCollection matCols = regExpr1.Matches(strHtml);
             foreach (Match mat in matCols)
@@ -385,7 +384,6 @@ namespace SeoTools
             string strContent = "";
             string strHtml = "";
             int szABC = 0;
-            string subAll = "";
             strHtml = GetHTMLContent("http://www.baidu.com/s?wd=site:" + ws + "&rn=100", "utf-8");
             Regex regExpr1 = new Regex(@"(?<=class=""g"">).*?(?=" + ws + ")");
             MatchCollection matCols = regExpr1.Matches(strHtml);
@@ -442,7 +440,7 @@ namespace SeoTools
         /// Scans the UTF-8 bytes of txt for a fixed three-byte sequence and returns true on the
         /// first hit. An empty string returns false.
         /// </summary>
-        public static bool isLuan(string txt)
+        public static bool IsGarbled(string txt)
         {
             byte[] byt = System.Text.Encoding.UTF8.GetBytes(txt);
             for (int i = 0; i < byt.Length; i++)
@@ -492,8 +490,8 @@ namespace SeoTools
                     return str;
 
                 // Falls back to the gb2312 text only when the UTF-8 decoding contains the sequence
-                // that isLuan looks for.
-                if (!SeoAction.isLuan(str))
+                // that IsGarbled looks for.
+                if (!SeoAction.IsGarbled(str))
                     return str;
                 else
                     return unicodeBM;
@@ -517,7 +515,7 @@ namespace SeoTools
                 MyWebClient.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置用于对向 Internet 资源的请求进行身份验证的网络凭据
                 Uri testUri = new Uri(url);
                 // The GUID suffix makes each request URL distinct, even for repeated searches.
-                testUri = CreateMagicUriString(testUri);//构造随机url
+                testUri = CreateUniqueUri(testUri);//构造随机url
                 Byte[] pageData = MyWebClient.DownloadData(testUri);//从指定网站下载数据
                 // Any encoding name other than "gb2312" or "utf-8" leaves str empty, so the caller
                 // gets "".
@@ -587,7 +585,7 @@ namespace SeoTools
         /// whole query. UriBuilder.Query returns a leading "?", which Substring(1) drops before
         /// reassigning.
         /// </summary>
-        private static Uri CreateMagicUriString(Uri uri)
+        private static Uri CreateUniqueUri(Uri uri)
         {
            UriBuilder uriBuilder = new UriBuilder(uri);
             string s = Guid.NewGuid().ToString();

@@ -25,13 +25,13 @@ namespace SeoSystem.Tests
         }
 
         [Fact]
-        public void SearchGivesIndexedPagesSnapshotAndSubDomains()
+        public void SearchGivesIndexedPagesTheirDateAndSubDomains()
         {
             Assert.Equal("3", action.Shoulu("kulian.com"));
-            Assert.Equal("2014-3-8", action.Photo("www.kulian.com/news.html"));
+            Assert.Equal("2014-3-8", action.IndexedDate("www.kulian.com/news.html"));
 
             Assert.Equal("0", action.Shoulu("www.nohost.example"));
-            Assert.Equal("无", action.Photo("www.kulian.com/nothere.html"));
+            Assert.Equal("无", action.IndexedDate("www.kulian.com/nothere.html"));
             Assert.Equal("-", action.Sites("www.nohost.example"));
             Assert.Equal("0", SeoAction.SiteWeb("www.nohost.example"));
         }
@@ -56,8 +56,8 @@ namespace SeoSystem.Tests
         public void PageTextFollowsItsCharset()
         {
             Assert.Contains("链接宝专做链接交易", SeoAction.GetHTMLContent("http://www.linkbao.net/"));
-            Assert.True(SeoAction.isLuan("ab\uFFFD"));
-            Assert.False(SeoAction.isLuan("ab"));
+            Assert.True(SeoAction.IsGarbled("ab\uFFFD"));
+            Assert.False(SeoAction.IsGarbled("ab"));
         }
     }
 }
