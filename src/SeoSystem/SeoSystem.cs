@@ -48,7 +48,7 @@ namespace SeoSystem
             {
                 if (word != "") ranks += word + ":" + SeoAction.KeyNumber(word, site) + " ";
             }
-            return new ListViewItem(new string[] { site, brKey[0], brKey[1], action.Shoulu(site), action.IndexedDate(site),
+            return new ListViewItem(new string[] { site, brKey[0], brKey[1], action.Shoulu(site), action.SnapshotDate(site),
                 action.Sites(site), action.LinkNum(site), SeoAction.SiteWeb(site), ranks.Trim(), action.GetJcKey(site, other) });
         }
 

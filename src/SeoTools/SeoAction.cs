@@ -148,7 +148,7 @@ namespace SeoTools
         /// </summary>
         /// <param name="url">站点域名</param>
         /// <returns>站点收录日期</returns>
-        public string IndexedDate(string url)
+        public string SnapshotDate(string url)
         {
             string StrHTML = "";
             ArrayList riqilist = new ArrayList();

@@ -25,13 +25,13 @@ namespace SeoSystem.Tests
         }
 
         [Fact]
-        public void SearchGivesIndexedPagesTheirDateAndSubDomains()
+        public void SearchGivesIndexedPagesSnapshotAndSubDomains()
         {
             Assert.Equal("3", action.Shoulu("kulian.com"));
-            Assert.Equal("2014-3-8", action.IndexedDate("www.kulian.com/news.html"));
+            Assert.Equal("2014-3-8", action.SnapshotDate("www.kulian.com/news.html"));
 
             Assert.Equal("0", action.Shoulu("www.nohost.example"));
-            Assert.Equal("无", action.IndexedDate("www.kulian.com/nothere.html"));
+            Assert.Equal("无", action.SnapshotDate("www.kulian.com/nothere.html"));
             Assert.Equal("-", action.Sites("www.nohost.example"));
             Assert.Equal("0", SeoAction.SiteWeb("www.nohost.example"));
         }
